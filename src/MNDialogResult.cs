@@ -1,0 +1,1 @@
+public enum MNDialogResult { YES, NO, RATED, REMIND, DECLINED, CLOSED };

@@ -1,0 +1,12 @@
+public enum eGamePage
+{
+    Title,
+    Settings,
+    Store,
+    ThemeSelection,
+    LevelSelection,
+    GunSelection,
+    GamePlay,
+    Game_GunSelect,
+    Game_LevelSelect
+}
