@@ -10,6 +10,14 @@ public class ClickEventManager : MonoBehaviour
 	{
 	}
 
+	/// <summary>
+	/// A click on this button hands its name and object to the routing.
+	/// </summary>
+	private void OnMouseUpAsButton()
+	{
+		CheckGUIClick(name, gameObject);
+	}
+
 	public static void CheckGUIClick(string clickedGUI)
 	{
 		// A null name is ignored.

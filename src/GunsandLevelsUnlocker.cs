@@ -175,9 +175,8 @@ public class GunsandLevelsUnlocker : MonoBehaviour {
 		
 		Debug.Log ("Buy Call back --");
 		
-		// The score must be strictly greater than the cost; a score exactly equal to the price
-		// does not buy the gun.
-		if(StaticVariables._scoreVal > _gunCosts[number])
+		// The score must cover the cost; a score exactly equal to the price buys the gun.
+		if(StaticVariables._scoreVal >= _gunCosts[number])
 		{
 			StaticVariables._scoreVal -= _gunCosts[number];
 			

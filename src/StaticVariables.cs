@@ -4,12 +4,12 @@
 public static class StaticVariables
 {
 	/// <summary>
-	/// The game starts on the Home page.
+	/// The game starts on the Title page.
 	/// </summary>
-	public static eGamePage mGamePage = eGamePage.Home;
+	public static eGamePage mGamePage = eGamePage.Title;
 	public static int _levelNumber;
 	public static int _camNumber;
-	public static bool forMobile;
+	public static bool forMobile = UnityEngine.Application.isMobilePlatform;
 	public static bool killWithOneBullet;
 	public static int _selectedGunNumber;
 	public static string _unlockedGuns;
