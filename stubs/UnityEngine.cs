@@ -36,6 +36,8 @@ namespace UnityEngine
 			Input.Clear ();
 			Input.mouseHeld = false;
 			AudioListener.volume = 1f;
+			Labels.Clear ();
+			Sounds.Clear ();
 			Random._random = new System.Random (1);
 		}
 
