@@ -317,7 +317,7 @@ public static class Scenes
 				continue;
 			if (t == typeof (string))
 				f.SetValue (c, "");
-			else if (typeof (UnityEngine.Object).IsAssignableFrom (t) && (t == typeof (Texture) || t == typeof (AudioClip) || t == typeof (Material)))
+			else if (t == typeof (Texture) || t == typeof (AudioClip) || t == typeof (Material))
 				f.SetValue (c, Named ((UnityEngine.Object)Activator.CreateInstance (t), f.Name));
 			else if (t == typeof (GUIStyle) || (!t.IsArray && t.IsDefined (typeof (SerializableAttribute), false) && !typeof (UnityEngine.Object).IsAssignableFrom (t)))
 				f.SetValue (c, Activator.CreateInstance (t));

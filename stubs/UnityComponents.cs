@@ -95,11 +95,8 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool loop;
-		public bool isPlaying { get; private set; }
-
 		public void Play ()
 		{
-			isPlaying = true;
 			Engine.Sounds.Add (clip == null ? "" : clip.name);
 		}
 

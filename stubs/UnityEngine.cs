@@ -559,10 +559,8 @@ namespace UnityEngine
 			set { localRotation = Quaternion.Euler (value); }
 		}
 
-		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public int childCount { get { return _children.Count; } }
-		public Transform GetChild (int index) { return _children[index]; }
 
 		public void Rotate (Vector3 eulerAngles)
 		{
@@ -662,7 +660,7 @@ namespace UnityEngine
 	}
 
 	public enum KeyCode { S, Z }
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Ended }
 
 	public struct Touch
 	{
