@@ -2,6 +2,7 @@
 // with the calls the game makes: Hash, MoveTo, FadeFrom, RotateAdd and Stop.
 using System;
 using System.Collections;
+using System.Linq;
 using UnityEngine;
 
 public class iTween : MonoBehaviour
@@ -53,20 +54,14 @@ public class iTween : MonoBehaviour
 
 	public static void Stop (GameObject target)
 	{
-		foreach (iTween tween in target.transform.GetComponentsInChildren<iTween> ())
-		{
-			if (tween.gameObject == target)
-				Destroy (tween);
-		}
+		foreach (iTween tween in target.components.OfType<iTween> ().ToList ())
+			Destroy (tween);
 	}
 
 	private static void Start (GameObject target, string kind, Hashtable args, Action<float> apply)
 	{
-		foreach (iTween old in target.transform.GetComponentsInChildren<iTween> ())
-		{
-			if (old.gameObject == target && old._kind == kind)
-				Destroy (old);
-		}
+		foreach (iTween old in target.components.OfType<iTween> ().Where (t => t._kind == kind).ToList ())
+			Destroy (old);
 		iTween tween = target.AddComponent<iTween> ();
 		tween._kind = kind;
 		tween._apply = apply;
