@@ -77,7 +77,7 @@ public class GameManager : MonoBehaviour {
 
 	private void OnDisable  ()
 	{
-		if (_manager != null) 
+		if (_manager == this) 
 		{
 			_manager = null;
 		}
@@ -247,9 +247,10 @@ public class GameManager : MonoBehaviour {
 		
 		else
 		{
-				// Failure is set even if the level was already completed, and LevelFail is still
-				// scheduled; LevelFail then returns early because of the completed status.
-				_status = GameStatus.fail;
+				// A completed level stays completed; LevelFail is still scheduled and then returns
+				// early because of the completed status.
+				if(_status != GameStatus.completed)
+					_status = GameStatus.fail;
 				
 				Invoke("LevelFail",2.0f);
 				
@@ -267,6 +268,9 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	private void LevelWin ()
 	{
+		// A level failed in the meantime (an alarm raised by the last target's death) shows no win.
+		if(_status == GameStatus.fail)
+			return;
 		
 		// The rate prompt replaces the win panel on levels 3, 6 and 9 until "RateMeShow" is
 		// non-zero; LevelCompleteUIIn is then expected to be reached from the rate panel.

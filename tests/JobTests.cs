@@ -363,6 +363,13 @@ public class JobTests : GameTest
 		Do ("click BULLET", "wait 4");
 		Assert.Contains ("SHARE", Player.Buttons ().Select (b => b.name));
 		Assert.DoesNotContain ("N MISSION", Player.Buttons ().Select (b => b.name));
+		Play (2, 15);
+		Do ("wait 8");
+		Aim ("Target");
+		Do ("click BULLET", "wait 4.5");
+		Assert.Equal (GameManager.GameStatus.completed, GameManager._manager._status);
+		Assert.False (OnScreen (GameManager._manager._levelFail));
+		Assert.Equal (16, PlayerPrefs.GetInt ("UnlockedLevels2"));
 	}
 
 	[Fact]

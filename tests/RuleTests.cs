@@ -54,6 +54,7 @@ public class RuleTests : GameTest
 		Do ("click BULLET", "wait 4");
 		Assert.Equal (GameManager.GameStatus.fail, GameManager._manager._status);
 		Assert.Equal ("YOU MISSED YOUR OPPORTUNITY", GameManager._manager._levelFailText.text);
+		Assert.False (OnScreen (GameManager._manager._levelWin));
 		Assert.Equal (0, StaticVariables._scoreVal);
 		Assert.Equal (2, PlayerPrefs.GetInt ("UnlockedLevels1"));
 	}
