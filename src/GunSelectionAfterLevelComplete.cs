@@ -46,7 +46,7 @@ public class GunSelectionAfterLevelComplete : MonoBehaviour {
 	/// </summary>
 	private void OnDisable ()
 	{
-		if (_gunSelectAfterLEvelUp != null) 
+		if (_gunSelectAfterLEvelUp == this) 
 		{
 			_gunSelectAfterLEvelUp = null;
 		}

@@ -35,7 +35,7 @@ public class SoundManager : MonoBehaviour
 	/// </summary>
 	void OnDisable()
 	{
-		if (_soundManager  != null)
+		if (_soundManager == this)
 		{
 			_soundManager = null;
 		}

@@ -278,6 +278,9 @@ public class JobTests : GameTest
 		Do ("wait 0.6");
 		Assert.Equal (new[] { "_shoot", "_shellFall", "_reload" }, Engine.Sounds.Where (s => s.StartsWith ("_sh") || s == "_reload"));
 		Play (1, 1);
+		GameObject second = new GameObject ("Second Sound");
+		second.AddComponent<SoundManager> ();
+		second.SetActive (false);
 		Aim ("Woman");
 		Do ("click BULLET", "wait 2.1");
 		Assert.True (Character ("Woman")._animationToPlay.dead);
