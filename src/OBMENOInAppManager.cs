@@ -25,16 +25,26 @@ public class OBMENOInAppManager : MonoBehaviour
         GoogleIABManager.consumePurchaseSucceededEvent += consumePurchaseSucceededEvent;
         GoogleIABManager.consumePurchaseFailedEvent += consumePurchaseFailedEvent;
 
-        GoogleIAB.queryInventory(OBMENOInApps.Instance.allSkus);
-
 		print("InApp initialize the store");
 
+    }
+
+    void OnDestroy()
+    {
+        GoogleIABManager.billingSupportedEvent -= billingSupportedEvent;
+        GoogleIABManager.billingNotSupportedEvent -= billingNotSupportedEvent;
+        GoogleIABManager.purchaseSucceededEvent -= purchaseSucceededEvent;
+        GoogleIABManager.purchaseFailedEvent -= purchaseFailedEvent;
+        GoogleIABManager.queryInventorySucceededEvent -= queryInventorySucceededEvent;
+        GoogleIABManager.queryInventoryFailedEvent -= queryInventoryFailedEvent;
+        GoogleIABManager.consumePurchaseSucceededEvent -= consumePurchaseSucceededEvent;
+        GoogleIABManager.consumePurchaseFailedEvent -= consumePurchaseFailedEvent;
     }
 
     void billingSupportedEvent()
     {
 		Debug.Log("InApp billingSupportedEvent");
-        
+        GoogleIAB.queryInventory(OBMENOInApps.Instance.allSkus);
     }
 
     void billingNotSupportedEvent(string error)

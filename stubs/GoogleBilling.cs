@@ -1,6 +1,7 @@
 // Stand-in for the Google billing plug-in (GoogleIAB, GoogleIABManager, GooglePurchase,
 // GoogleSkuInfo, Prime31.Utils). It answers unpaid: a purchase fails and the inventory holds no
 // purchases. Only a test's own call (SucceedNextPurchase) makes the next purchase go through.
+// Like the plug-in, init finishes its set-up on a later frame; an inventory query before then fails.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -44,6 +45,7 @@ public static class GoogleIABManager
 	internal static void PurchaseSucceeded (GooglePurchase p) { purchaseSucceededEvent?.Invoke (p); }
 	internal static void PurchaseFailed (string error, int response) { purchaseFailedEvent?.Invoke (error, response); }
 	internal static void InventorySucceeded (List<GooglePurchase> p, List<GoogleSkuInfo> s) { queryInventorySucceededEvent?.Invoke (p, s); }
+	internal static void InventoryFailed (string error) { queryInventoryFailedEvent?.Invoke (error); }
 	internal static void ConsumeSucceeded (GooglePurchase p) { consumePurchaseSucceededEvent?.Invoke (p); }
 	internal static void ConsumeFailed (string error) { consumePurchaseFailedEvent?.Invoke (error); }
 }
@@ -51,7 +53,7 @@ public static class GoogleIABManager
 public static class GoogleIAB
 {
 	private static readonly List<string> _owned = new List<string> ();
-	private static bool _paid;
+	private static bool _paid, _setUp;
 
 	/// <summary>For a test's own call only: the next purchase succeeds, as if paid.</summary>
 	internal static void SucceedNextPurchase ()
@@ -62,18 +64,28 @@ public static class GoogleIAB
 	internal static void Reset ()
 	{
 		_owned.Clear ();
-		_paid = false;
+		_paid = _setUp = false;
 		GoogleIABManager.Clear ();
 	}
 
 	public static void init (string publicKey)
 	{
 		Debug.Log ("Billing: init");
-		GoogleIABManager.BillingSupported ();
+		Engine.nextFrame.Add (() =>
+		{
+			_setUp = true;
+			GoogleIABManager.BillingSupported ();
+		});
 	}
 
 	public static void queryInventory (string[] skus)
 	{
+		if (!_setUp)
+		{
+			Debug.Log ("Billing: query before set-up");
+			GoogleIABManager.InventoryFailed ("billing is not set up");
+			return;
+		}
 		List<GoogleSkuInfo> infos = new List<GoogleSkuInfo> ();
 		foreach (string sku in skus)
 			infos.Add (new GoogleSkuInfo { productId = sku, price = "$0.99" });

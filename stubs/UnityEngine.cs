@@ -19,6 +19,8 @@ namespace UnityEngine
 		public static readonly List<string> Sounds = new List<string> ();
 		internal static List<GameObject> objects = new List<GameObject> ();
 		internal static List<Timer> timers = new List<Timer> ();
+		/// <summary>What a plug-in finishes on the next frame, as a platform callback would arrive.</summary>
+		internal static List<Action> nextFrame = new List<Action> ();
 		internal static bool loading;
 		internal static string pendingLevel;
 		static GameObject _pressed;
@@ -30,6 +32,7 @@ namespace UnityEngine
 		public static void Reset ()
 		{
 			Unload ();
+			nextFrame.Clear ();
 			Time.time = 0f;
 			Time.timeScale = 1f;
 			PlayerPrefs._prefs.Clear ();
@@ -50,6 +53,8 @@ namespace UnityEngine
 					foreach (Component c in o.components.ToList ())
 						Disable (c);
 				}
+				foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour> ().Where (b => b._awoken).ToList ())
+					Call (b, "OnDestroy");
 				o._destroyed = true;
 			}
 			objects.Clear ();
@@ -109,6 +114,9 @@ namespace UnityEngine
 			}
 			foreach (Timer t in timers.ToList ())
 				t.Tick ();
+			List<Action> arrived = nextFrame;
+			nextFrame = new List<Action> ();
+			arrived.ForEach (a => a ());
 			Labels.Clear ();
 			foreach (MonoBehaviour b in Behaviours ())
 			{
@@ -459,6 +467,11 @@ namespace UnityEngine
 		public void Invoke (string methodName, float time)
 		{
 			Engine.timers.Add (new Timer { owner = this, method = methodName, due = Time.time + time });
+		}
+
+		public void CancelInvoke (string methodName)
+		{
+			Engine.timers.RemoveAll (t => t.owner == this && t.method == methodName);
 		}
 
 		public void InvokeRepeating (string methodName, float time, float repeatRate)

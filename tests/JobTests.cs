@@ -158,6 +158,7 @@ public class JobTests : GameTest
 	public void Job08_StoreButtonsStartPurchasesThatGoUnpaid ()
 	{
 		Load ("Menu");
+		Assert.Equal (9, OBMENOInAppManager.storeProducts.Count);
 		Do ("click STORE", "wait 1", "click Btn_Buy_NoAds", "click Btn_Buy_UnLckAllLevels", "click Btn_Buy_UnLckLvlnTrucks");
 		Do ("click STOREHOME", "wait 1", "click RemoveAds", "click PLAY", "wait 1", "click T 1", "wait 1", "click unlockAllMissions");
 		Do ("click GUN SHOP", "wait 1", "click UnlockAllGuns");
