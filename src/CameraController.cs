@@ -70,6 +70,9 @@ public class CameraController:MonoBehaviour
 		vector.y = this.rotationX + this.extraYVal;
 		vector.z = 0f;
 		base.transform.localEulerAngles = vector;
+		// The desktop accumulators and the eased aim start from the set starting angles.
+		this.tempRotationX = this.FinalRotWithLerp.x = this.rotationX;
+		this.tempRotationY = this.FinalRotWithLerp.y = this.rotationY;
 		CameraController._targetFieldOfView = 40f;
 		CameraController.speed = 20f;
 		this._targetCamera = base.camera;

@@ -60,7 +60,7 @@ public class MainMenu : MonoBehaviour {
 	/// </summary>
 	void OnDisable()
 	{
-		if (_menu  != null)
+		if (_menu == this)
 		{
 			_menu = null;
 		}
@@ -153,6 +153,7 @@ public class MainMenu : MonoBehaviour {
 	public void OnMissionBack()
 	{
 		StaticVariables.mGamePage = eGamePage.ThemeSelection;
+		CancelInvoke ("After");
 		_missionPageParent.SetActive (false);
 		_missionSelctPage.ReverseAll ();
 		_themeSelectionPage.CallAllAnims ();
@@ -324,6 +325,7 @@ public class MainMenu : MonoBehaviour {
 	/// </summary>
 	public void OnMissionsBack()
 	{
+		CancelInvoke ("After");
 		_missionSelctPage.ReverseAll ();
 		_missionPageParent.SetActive (false);
 		_themeSelectionPage.CallAllAnims ();
