@@ -57,10 +57,6 @@ public class CameraController:MonoBehaviour
 
 	public int _targetZoomVal;
 
-	public CameraController()
-	{
-	}
-
 	private void Start()
 	{
 		Vector3 vector;

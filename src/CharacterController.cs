@@ -37,10 +37,6 @@ public class CharacterController:MonoBehaviour
 
 	private bool deadFromClimbRope;
 
-	public CharacterController()
-	{
-	}
-
 	private void After()
 	{
 		if (!this._animationToPlay.dead)

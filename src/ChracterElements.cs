@@ -36,10 +36,6 @@ public class ChracterElements:MonoBehaviour
 
 	private ChatracterWearingObjects _characterWearing;
 
-	public ChracterElements()
-	{
-	}
-
 	private void Start()
 	{
 		// GetComponentInParent also checks this object. A CharacterController must exist on it or

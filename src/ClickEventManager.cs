@@ -6,10 +6,6 @@ using UnityEngine;
 /// </summary>
 public class ClickEventManager : MonoBehaviour
 {
-	public ClickEventManager()
-	{
-	}
-
 	/// <summary>
 	/// A click on this button hands its name and object to the routing.
 	/// </summary>
