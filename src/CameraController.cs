@@ -143,18 +143,18 @@ public class CameraController:MonoBehaviour
 			{
 				if (Input.GetTouch(0).phase == TouchPhase.Began)
 				{
-					this.fingerId = (float)Input.GetTouch(0).fingerId;
+					this.fingerId = Input.GetTouch(0).fingerId;
 					this.firstPoint = Input.GetTouch(0).position;
 					this.xTemp = this.rotationX;
 					this.yTemp = this.rotationY;
 				}
-				if (Input.GetTouch(0).phase == TouchPhase.Moved && this.fingerId == (float)Input.GetTouch(0).fingerId)
+				if (Input.GetTouch(0).phase == TouchPhase.Moved && this.fingerId == Input.GetTouch(0).fingerId)
 				{
 					this.secondPoint = Input.GetTouch(0).position;
 					// A drag across the full screen width turns 180 degrees, and one across the
 					// full height turns 90 degrees, both at FOV 40. The turn is scaled by FOV/40.
-					float x = this.xTemp + (this.secondPoint.x - this.firstPoint.x) * 180f / (float)Screen.width * (CameraController._targetFieldOfView / 40f);
-					float single = this.yTemp + (this.secondPoint.y - this.firstPoint.y) * 90f / (float)Screen.height * (CameraController._targetFieldOfView / 40f);
+					float x = this.xTemp + (this.secondPoint.x - this.firstPoint.x) * 180f / Screen.width * (CameraController._targetFieldOfView / 40f);
+					float single = this.yTemp + (this.secondPoint.y - this.firstPoint.y) * 90f / Screen.height * (CameraController._targetFieldOfView / 40f);
 					// On mobile the clamp range is shifted by FOV/20, which is 2 degrees at FOV
 					// 40.
 					this.rotationX = Mathf.Clamp(x, this._minXAngle + CameraController._targetFieldOfView / 20f, this._maxXAngle + CameraController._targetFieldOfView / 20f);
@@ -202,7 +202,7 @@ public class CameraController:MonoBehaviour
 		if (!this.zoomMode)
 		{
 			this.zoomMode = true;
-			CameraController._targetFieldOfView = (float)this._targetZoomVal;
+			CameraController._targetFieldOfView = this._targetZoomVal;
 			return;
 		}
 		this.zoomMode = false;

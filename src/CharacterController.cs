@@ -228,7 +228,7 @@ public class CharacterController:MonoBehaviour
 		{
 			// Rocks the parent by -30 degrees on z, back and forth every 3 seconds. Dead stops
 			// this tween.
-			iTween.RotateAdd(base.transform.parent.gameObject, iTween.Hash(new object[] { "z", -30f, "time", 3, "easetype", iTween.EaseType.easeOutSine, "looptype", iTween.LoopType.pingPong }));
+			iTween.RotateAdd(base.transform.parent.gameObject, iTween.Hash("z", -30f, "time", 3, "easetype", iTween.EaseType.easeOutSine, "looptype", iTween.LoopType.pingPong));
 		}
 		if (this._animationToPlay.psycoRun)
 		{

@@ -23,7 +23,7 @@ public class ClickEventManager : MonoBehaviour
 		}
 		if (clickedGUI == "Setting")
 		{
-			UnityEngine.Debug.Log("setting clicked");
+			Debug.Log("setting clicked");
 			return;
 		}
 	}
@@ -40,7 +40,7 @@ public class ClickEventManager : MonoBehaviour
 		// screens exist.
 		if (clickedGUI.Length <= 2)
 		{
-			int num = int.Parse(clickedGUI.ToString());
+			int num = int.Parse(clickedGUI);
 			if (num <= 25)
 			{
 				if (MainMenu._menu)
@@ -77,7 +77,7 @@ public class ClickEventManager : MonoBehaviour
 					}
 					case "MOREGAMES":
 					{
-						UnityEngine.Debug.Log("More Games");
+						Debug.Log("More Games");
 						GameConfigs2015.moreGames();
 						break;
 					}
@@ -108,7 +108,7 @@ public class ClickEventManager : MonoBehaviour
 				{
 					case "MOREGAMES":
 					{
-						UnityEngine.Debug.Log("More Games");
+						Debug.Log("More Games");
 						break;
 					}
 					case "SETTINGS_HOME":
@@ -138,7 +138,7 @@ public class ClickEventManager : MonoBehaviour
 				{
 					case "MOREGAMES":
 					{
-						UnityEngine.Debug.Log("More Games");
+						Debug.Log("More Games");
 						GameConfigs2015.moreGames();
 						break;
 					}
@@ -176,7 +176,7 @@ public class ClickEventManager : MonoBehaviour
 					}
 					case "MOREGAMES":
 					{
-						UnityEngine.Debug.Log("More Games");
+						Debug.Log("More Games");
 						GameConfigs2015.moreGames();
 						break;
 					}
@@ -315,7 +315,7 @@ public class ClickEventManager : MonoBehaviour
 					}
 					case "MOREGAMES":
 					{
-						UnityEngine.Debug.Log("More Games");
+						Debug.Log("More Games");
 						GameConfigs2015.moreGames();
 						break;
 					}
@@ -347,7 +347,7 @@ public class ClickEventManager : MonoBehaviour
 						GameManager._manager._missionInfo.SetActive(false);
 						GameManager._manager.TotalPlayAreaOn();
 						// Unpauses the game, which CameraController needs before it will aim.
-						UnityEngine.Time.timeScale = 1f;
+						Time.timeScale = 1f;
 						break;
 					}
 					case "N MISSION":

@@ -198,8 +198,7 @@ public class GunsandLevelsUnlocker : MonoBehaviour {
 		if(gunVisitCount > 2)
 		{
 			MobileNativeDialog dialog= new MobileNativeDialog("Unlock All Guns", "Do you want to Unlock All Guns?");
-			dialog.OnComplete +=
-				new System.Action<MNDialogResult>(OnDialogClose);
+			dialog.OnComplete += OnDialogClose;
 			Debug.Log("show native popoup");
 			gunVisitCount = 0;
 		}

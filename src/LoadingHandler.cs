@@ -102,7 +102,7 @@ public class LoadingHandler : MonoBehaviour {
 	public static void setGUIScale ()
 	{
 		// Scales all GUI coordinates from a 1280x800 layout to the actual screen size.
-		Vec3 = new Vector3((float)(Screen.width/1280f ),(float)(Screen.height/800f) ,1.0f);
+		Vec3 = new Vector3(Screen.width/1280f, Screen.height/800f, 1.0f);
 		GUI.matrix = Matrix4x4.Scale(Vec3);
 		
 	}

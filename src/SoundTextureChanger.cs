@@ -13,7 +13,7 @@ public class SoundTextureChanger : MonoBehaviour
 	}
 	public void ChangeTexture()
 	{
-		if (!(_target == null))
+		if (_target != null)
 		{
 			if (!StaticVariables.soundOff)
 			{
