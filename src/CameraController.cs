@@ -59,13 +59,13 @@ public class CameraController:MonoBehaviour
 
 	private void Start()
 	{
-		Vector3 vector;
+		Vector3 angles;
 		// Pitch comes from rotationY, negated so that a positive value looks up. Yaw comes from
 		// rotationX.
-		vector.x = - this.rotationY + this.extraXVal;
-		vector.y = this.rotationX + this.extraYVal;
-		vector.z = 0f;
-		base.transform.localEulerAngles = vector;
+		angles.x = - this.rotationY + this.extraXVal;
+		angles.y = this.rotationX + this.extraYVal;
+		angles.z = 0f;
+		base.transform.localEulerAngles = angles;
 		// The desktop accumulators and the eased aim start from the set starting angles.
 		this.tempRotationX = this.FinalRotWithLerp.x = this.rotationX;
 		this.tempRotationY = this.FinalRotWithLerp.y = this.rotationY;
@@ -154,11 +154,11 @@ public class CameraController:MonoBehaviour
 					// A drag across the full screen width turns 180 degrees, and one across the
 					// full height turns 90 degrees, both at FOV 40. The turn is scaled by FOV/40.
 					float x = this.xTemp + (this.secondPoint.x - this.firstPoint.x) * 180f / Screen.width * (CameraController._targetFieldOfView / 40f);
-					float single = this.yTemp + (this.secondPoint.y - this.firstPoint.y) * 90f / Screen.height * (CameraController._targetFieldOfView / 40f);
+					float y = this.yTemp + (this.secondPoint.y - this.firstPoint.y) * 90f / Screen.height * (CameraController._targetFieldOfView / 40f);
 					// On mobile the clamp range is shifted by FOV/20, which is 2 degrees at FOV
 					// 40.
 					this.rotationX = Mathf.Clamp(x, this._minXAngle + CameraController._targetFieldOfView / 20f, this._maxXAngle + CameraController._targetFieldOfView / 20f);
-					this.rotationY = Mathf.Clamp(single, this._minYAngle + CameraController._targetFieldOfView / 20f, this._maxYAngle + CameraController._targetFieldOfView / 20f);
+					this.rotationY = Mathf.Clamp(y, this._minYAngle + CameraController._targetFieldOfView / 20f, this._maxYAngle + CameraController._targetFieldOfView / 20f);
 				}
 			}
 		}
@@ -183,11 +183,11 @@ public class CameraController:MonoBehaviour
 		this.FinalRotWithLerp.z = 0f;
 		if (!GameManager._manager.acclometer || !GameManager._manager.forMobile)
 		{
-			Vector3 vector3 = new Vector3();
-			vector3.x = -this.FinalRotWithLerp.y + this.extraXVal;
-			vector3.y = this.FinalRotWithLerp.x + this.extraYVal;
-			vector3.z = 0f;
-			base.transform.localEulerAngles = vector3;
+			Vector3 angles = new Vector3();
+			angles.x = -this.FinalRotWithLerp.y + this.extraXVal;
+			angles.y = this.FinalRotWithLerp.x + this.extraYVal;
+			angles.z = 0f;
+			base.transform.localEulerAngles = angles;
 			return;
 		}
 		base.transform.localEulerAngles = new Vector3(-this.rotationY, this.rotationX, 0f);

@@ -57,13 +57,11 @@ public class CharacterController:MonoBehaviour
 			{
 				continue;
 			}
-			float single = Vector3.Distance(base.transform.position, _character.transform.position);
-			if (single >= 15f)
+			float distance = Vector3.Distance(base.transform.position, _character.transform.position);
+			if (distance >= 15f)
 			{
 				continue;
 			}
-			Vector3 vector3 = base.transform.position - _character.transform.position;
-			float single2 = Vector3.Dot(vector3, base.transform.forward);
 			_character.ScareAndRun();
 		}
 	}
@@ -201,10 +199,10 @@ public class CharacterController:MonoBehaviour
 		}
 		if (this._characterPrefab != null)
 		{
-			GameObject gameObject = UnityEngine.Object.Instantiate(this._characterPrefab) as GameObject;
-			gameObject.transform.parent = base.transform;
-			gameObject.transform.localPosition = Vector3.zero;
-			gameObject.transform.localRotation = Quaternion.Euler(Vector3.zero);
+			GameObject character = UnityEngine.Object.Instantiate(this._characterPrefab) as GameObject;
+			character.transform.parent = base.transform;
+			character.transform.localPosition = Vector3.zero;
+			character.transform.localRotation = Quaternion.Euler(Vector3.zero);
 		}
 		// The animator is looked up after the prefab is parented, so an animator inside the prefab
 		// is found.
@@ -261,19 +259,19 @@ public class CharacterController:MonoBehaviour
 				}
 				else
 				{
-					Vector3 vector3 = this._startPoint;
+					Vector3 startPoint = this._startPoint;
 					// The target height is flattened to the character's own height so LookAt does
 					// not tilt the body.
-					vector3.y = base.transform.position.y;
-					base.transform.LookAt(vector3);
+					startPoint.y = base.transform.position.y;
+					base.transform.LookAt(startPoint);
 					base.transform.Translate(Vector3.forward * Time.deltaTime * this.walkspeed);
 				}
 			}
 			else
 			{
-				Vector3 vector31 = this._endPoint.position;
-				vector31.y = base.transform.position.y;
-				base.transform.LookAt(vector31);
+				Vector3 endPoint = this._endPoint.position;
+				endPoint.y = base.transform.position.y;
+				base.transform.LookAt(endPoint);
 				base.transform.Translate(Vector3.forward * Time.deltaTime * this.walkspeed);
 			}
 		}

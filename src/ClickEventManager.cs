@@ -40,16 +40,16 @@ public class ClickEventManager : MonoBehaviour
 		// screens exist.
 		if (clickedGUI.Length <= 2)
 		{
-			int num = int.Parse(clickedGUI);
-			if (num <= 25)
+			int levelNumber = int.Parse(clickedGUI);
+			if (levelNumber <= 25)
 			{
 				if (MainMenu._menu)
 				{
-					MainMenu._menu.LevelClicked(num);
+					MainMenu._menu.LevelClicked(levelNumber);
 				}
 				else if (GunSelectionAfterLevelComplete._gunSelectAfterLEvelUp)
 				{
-					GunSelectionAfterLevelComplete._gunSelectAfterLEvelUp.LevelClicked(num);
+					GunSelectionAfterLevelComplete._gunSelectAfterLEvelUp.LevelClicked(levelNumber);
 				}
 			}
 			return;

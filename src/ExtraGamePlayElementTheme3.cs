@@ -40,8 +40,8 @@ public class ExtraGamePlayElementTheme3 : MonoBehaviour
 	private void ForLevel9()
 	{
 		// Range(0, 10) on ints returns 0 to 9, so each character is chosen half the time.
-		int num = UnityEngine.Random.Range(0, 10);
-		if (num < 5)
+		int randval = UnityEngine.Random.Range(0, 10);
+		if (randval < 5)
 		{
 			_characters[0]._animationToPlay.idle = false;
 			_characters[0]._animationToPlay.shoot = true;

@@ -14,7 +14,7 @@ public class Temp : MonoBehaviour
 		// Logs the distance along this object's forward axis to the target: positive when the
 		// target is behind it.
 		Vector3 payerToTargetDist = transform.position - _target.position;
-		float _ang = Vector3.Dot (payerToTargetDist, transform.forward);
-		Debug.Log (_ang);
+		float _distance = Vector3.Dot (payerToTargetDist, transform.forward);
+		Debug.Log (_distance);
 	}
 }

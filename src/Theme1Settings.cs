@@ -39,29 +39,29 @@ public class Theme1Settings : MonoBehaviour {
 	private void SetThemeCamera()
 	{
 		// The camera index also picks the train's weather animation, so it must be 0 to 2 here.
-		int _themeNumber = StaticVariables._camNumber;
+		int _camNumber = StaticVariables._camNumber;
 		// The main camera is reparented and reset so it takes the spot's exact position and
 		// rotation.
-		Camera.main.transform.parent = _cameraPos[_themeNumber].transform;
+		Camera.main.transform.parent = _cameraPos[_camNumber].transform;
 		Camera.main.transform.localPosition = Vector3.zero;
 		Camera.main.transform.localRotation = Quaternion.Euler (Vector3.zero);
 		for(int i=0;i<3;i++)
 		{
-			if(i != _themeNumber)
+			if(i != _camNumber)
 			{
 				_cameraPos[i].SetActive(false);
 			}
 		}
-		if(_themeNumber == 0)
+		if(_camNumber == 0)
 		{
 			_train.SetBool ("Snow",true);
 		}
-		if(_themeNumber == 1)
+		if(_camNumber == 1)
 		{
 			_train.SetBool ("Dust",true);
 		}
 
-		if(_themeNumber == 2)
+		if(_camNumber == 2)
 		{
 			_train.SetBool ("Fire",true);
 		}

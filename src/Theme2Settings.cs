@@ -36,14 +36,14 @@ public class Theme2Settings : MonoBehaviour
 	/// </summary>
 	private void SetThemeCamera()
 	{
-		int _themeNumber = StaticVariables._camNumber;
-		Camera.main.transform.parent = _cameraPos[_themeNumber].transform;
+		int _camNumber = StaticVariables._camNumber;
+		Camera.main.transform.parent = _cameraPos[_camNumber].transform;
 		Camera.main.transform.localPosition = Vector3.zero;
 		Camera.main.transform.localRotation = Quaternion.Euler (Vector3.zero);
 		// Five camera spots are assumed, so _cameraPos needs at least five entries.
 		for(int i=0;i<5;i++)
 		{
-			if(i != _themeNumber)
+			if(i != _camNumber)
 			{
 				_cameraPos[i].SetActive(false);
 			}
