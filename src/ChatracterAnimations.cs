@@ -4,10 +4,6 @@ using UnityEngine;
 /// Plain serializable flag set, edited in the inspector, picking which animations a character uses.
 /// </summary>
 [System.Serializable]
-
-/// <summary>
-/// Chatracter animations.
-/// </summary>
 public class ChatracterAnimations
 {
 	public bool	run,walk,dead,idle,dancing,sitting,crouch,climbingRope,shoot,withGun,psycoRun,slowRun,sitOnRoad,yelling,talkingOnPhone,girlTalking,tellingSecret,hanging,hide;
