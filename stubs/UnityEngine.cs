@@ -55,8 +55,10 @@ namespace UnityEngine
 				}
 				foreach (MonoBehaviour b in o.components.OfType<MonoBehaviour> ().Where (b => b._awoken).ToList ())
 					Call (b, "OnDestroy");
-				o._destroyed = true;
 			}
+			// Marked only now, so a child still counts as active while its components are disabled.
+			foreach (GameObject o in objects)
+				o._destroyed = true;
 			objects.Clear ();
 			timers.Clear ();
 		}
